@@ -53,10 +53,13 @@ public class ShowTests
             .Select(match => (double.Parse(match.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), match.Groups[2].Value)).ToList();
     }
 
-    private List<string> MoviesPlayed()
+    /// <summary>
+    /// The urls that the movie player prepared or played, in order.
+    /// </summary>
+    private List<string> Movies(string verb)
     {
-        return Events().Select(e => e.what).Where(what => what.StartsWith("movie player: plays "))
-            .Select(what => what.Substring("movie player: plays ".Length)).ToList();
+        string prefix = "movie player: " + verb + " ";
+        return Events().Select(e => e.what).Where(what => what.StartsWith(prefix)).Select(what => what.Substring(prefix.Length)).ToList();
     }
 
     [Fact]
@@ -78,9 +81,7 @@ public class ShowTests
         RunShow();
 
         List<(double time, string what)> events = Events().SkipWhile(e => e.what != "scene: 1 loaded").ToList();
-        List<string> prepared = events.Select(e => e.what).Where(what => what.StartsWith("movie player: prepares "))
-            .Select(what => what.Substring("movie player: prepares ".Length)).ToList();
-        List<string> played = MoviesPlayed();
+        List<string> played = Movies("plays");
         List<string> expected = new List<string> { "scene: 1 loaded", "pause menu: hidden", "overlay: hidden", "office player: plays " + Video + "00-OfficeClip.mp4", "movie player: prepares", "overlay: hidden", "movie player: plays" };
         for (int n = 1; n <= 60; n++)
         {
@@ -90,7 +91,7 @@ public class ShowTests
         expected.Add("scene: 2 loaded");
 
         Assert.Equal(expected, events.Select(e => Regex.Replace(e.what, @"^(movie player: \w+) .*", "$1")).Take(expected.Count));
-        Assert.Equal(prepared, played);
+        Assert.Equal(Movies("prepares"), played);
         Assert.Equal(61, played.Count);
         Assert.Equal(60, played.Take(60).Distinct().Count());
         Assert.Equal(Video + "WhiteChristmas.mp4", played[60]);
@@ -132,7 +133,7 @@ public class ShowTests
         typeof(Player).GetMethod("FillMovieList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(catalogue, null);
         Dictionary<string, string> titles = ((List<MovieClips>)typeof(Player).GetField("movieList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(catalogue))
             .ToDictionary(clip => clip.url, clip => clip.name);
-        List<string> played = MoviesPlayed();
+        List<string> played = Movies("plays");
         string Column(int first) => string.Join("\n", Enumerable.Range(first, 20).Select(i => (i + 1) + " " + titles[played[i]]));
         WrapUp wrapUp = Engine.Find<WrapUp>();
         Assert.Equal(Column(0), wrapUp.first.text);
@@ -147,7 +148,8 @@ public class ShowTests
         Engine.Frame(Engine.time);
         Run(21.5);
         Assert.NotSame(last, Player.instance);
-        Assert.Equal(62, MoviesPlayed().Count);
-        Assert.Equal(new string[] { titles[MoviesPlayed()[61]] }.Concat(new string[59]), Player.instance.clipList);
+        played = Movies("plays");
+        Assert.Equal(62, played.Count);
+        Assert.Equal(new string[] { titles[played[61]] }.Concat(new string[59]), Player.instance.clipList);
     }
 }
