@@ -23,12 +23,12 @@ public class PlayerNav : MonoBehaviour
     }
 
     /// <summary>
-    /// Any held key opens the menu. Closing happens only through the buttons or the automatic close
-    /// at each clip switch.
+    /// A key going down opens the menu, so a key still held after it submits a button does not reopen
+    /// it. Closing happens only through the buttons or the automatic close at each clip switch.
     /// </summary>
     void Update()
     {
-        if (Input.anyKey && menuActive == false)
+        if (Input.anyKeyDown && menuActive == false)
         {
             pauseMenu.SetActive(true);
             menuActive = true;

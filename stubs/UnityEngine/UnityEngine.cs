@@ -58,7 +58,7 @@ namespace UnityEngine
             }
             time = Math.Max(time, Math.Min(next, until));
 
-            Input.anyKey = keyPressed;
+            Input.anyKeyDown = keyPressed;
             keyPressed = false;
             foreach (MonoBehaviour behaviour in behaviours)
             {
@@ -71,7 +71,7 @@ namespace UnityEngine
                     Resume(routine.Key);
                 }
             }
-            Input.anyKey = false;
+            Input.anyKeyDown = false;
 
             if (sceneToLoad != null)
             {
@@ -174,9 +174,9 @@ namespace UnityEngine
     public static class Input
     {
         /// <summary>
-        /// True for the one frame after the host's Engine.PressKey.
+        /// True for the one frame after the host's Engine.PressKey, when the key goes down.
         /// </summary>
-        public static bool anyKey { get; internal set; }
+        public static bool anyKeyDown { get; internal set; }
     }
 
     public static class Application
